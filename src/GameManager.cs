@@ -1,0 +1,40 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds the run's tuning values, as set in the inspector, and starts the run.
+/// </summary>
+public class GameManager : MonoBehaviour {
+
+	public static GameManager instance;
+	internal bool isDead;
+
+	//powers
+	public float speedBoostDueToJetPack = 2f;
+	public float powerDuration = 10f;
+
+	//player movement
+	public float gravity = 60f;
+	public float playerStartSpeed = 20f;
+	// The middle lane sits at x = 0, which UpperCoinsScript relies on.
+	public float[] lanePositions = { -3f, 0f, 3f };
+	public float playerLeftRightSpeed = 30f;
+	public float jetPackHeight = 10f;
+	// The upward speed of a jump: with gravity at 60 the player is more than 2 units up for 0.44 s.
+	public float jumpHeight = 20f;
+
+	//track curve, handed to the shader
+	public Vector4 platformCurveAmount = new Vector4(0f, -0.002f, 0f, 0f);
+
+	//sky coins laid out with the jetpack
+	public int numberOfUpperCoins = 30;
+	public float gapBetweenCoins = 4f;
+
+	void Awake () {
+		instance = this;
+	}
+
+	void Start () {
+		Game.LoadGameSettings ();
+		Game.gameState = Game.GameState.Playing;
+	}
+}

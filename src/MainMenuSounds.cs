@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MainMenuSounds : MonoBehaviour {
+
+	public static MainMenuSounds instance;
+	public AudioSource TapButtonSound;
+
+	void Awake () {
+		instance = this;
+	}
+}

@@ -1,0 +1,6 @@
+public enum SwipeDirection {
+	Up,
+	Down,
+	Left,
+	Right
+}
