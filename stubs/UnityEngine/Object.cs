@@ -84,6 +84,7 @@ namespace UnityEngine
             foreach (Component c in components)
             {
                 Component copy = c.Copy();
+                copy.gameObject = go;
                 map[c] = copy;
                 go.components.Add(copy);
                 if (c == transform) go.transform = (Transform)copy;
@@ -118,6 +119,11 @@ namespace UnityEngine
             foreach (Component c in components)
                 if (c is T t) return t;
             return null;
+        }
+
+        public T[] GetComponents<T>() where T : class
+        {
+            return components.FindAll(c => c is T).ConvertAll(c => c as T).ToArray();
         }
 
         public T GetComponentInChildren<T>() where T : class
