@@ -6,6 +6,8 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
+    static readonly float[] Lanes = { -3f, 0f, 3f };
+
     static GameObject Obj(string name, GameObject parent = null, bool active = true, params Type[] components)
     {
         var go = new GameObject(name, components);
@@ -32,6 +34,25 @@ public static class Scenes
         Add<Text>("Text", row);
         Add<Toggle>("Toggle", row);
         return row;
+    }
+
+    static GameObject Collider(string tag, GameObject parent, Vector3 position, Vector3 size)
+    {
+        GameObject go = Obj(tag, parent);
+        go.tag = tag;
+        go.transform.localPosition = position;
+        go.AddComponent<Collider>().size = size;
+        return go;
+    }
+
+    // A block of track: five coins in one lane and an obstacle in another.
+    static GameObject Block(string name, GameObject prefabs, int coinLane, int obstacleLane, float obstacleZ)
+    {
+        GameObject block = Obj(name, prefabs);
+        for (int i = 0; i < 5; i++)
+            Collider("Coin", block, new Vector3(Lanes[coinLane], 1, 20 + i * 4), new Vector3(1, 1, 2));
+        Collider("Obstacle", block, new Vector3(Lanes[obstacleLane], 0, obstacleZ), new Vector3(2, 2, 2));
+        return block;
     }
 
     static GameObject[] Characters(GameObject parent)
@@ -116,9 +137,13 @@ public static class Scenes
         sounds.buttonTapSound = Add<AudioSource>("ButtonTapSound", sounds.gameObject);
         sounds.jumpSound = Add<AudioSource>("JumpSound", sounds.gameObject);
         Add<GameManager>("GameManager");
-        Add<BlockManager>("BlockManager");
-        Add<PowerUpGenerator>("PowerUpGenerator");
-        Add<ObjectPoolingManager>("ObjectPoolingManager");
+        var blocks = Add<BlockManager>("BlockManager");
+        blocks.firstBlock = Block("FirstBlock", prefabs, 1, 2, 50);
+        blocks.blockPrefabs = new[] { Block("Block1", prefabs, 0, 1, 45), Block("Block2", prefabs, 1, 0, 30), Block("Block3", prefabs, 2, 0, 40) };
+        blocks.testBlocks = new GameObject[0];
+        Add<PowerUpGenerator>("PowerUpGenerator").powerUps = Array.ConvertAll(new[] { "Magnet", "Jetpack", "Shield", "CoinDoubler", "ScoreDoubler" },
+            tag => Collider(tag, prefabs, Vector3.zero, new Vector3(1, 2, 2)));
+        Add<ObjectPoolingManager>("ObjectPoolingManager").coinPrefab = Collider("Coin", prefabs, Vector3.zero, new Vector3(1, 1, 2));
         Add<UpperCoinsScript>("UpperCoins");
         Add<SwipeControl>("SwipeControl");
         Add<PlayerPowerManager>("PlayerPowerManager");
@@ -147,6 +172,7 @@ public static class Scenes
         MissionPanel(prefabs, null);
         var popup = Add<GameOverPopupScript>("GameOverPopup", null, false);
         popup.scoreText = Add<Text>("Score", popup.gameObject);
+        player.gameOverPopup = popup.gameObject;
         var track = Obj("Track");
         track.AddComponent<Renderer>();
         track.AddComponent<SetShaderOffsets>();

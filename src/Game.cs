@@ -32,8 +32,8 @@ public class Game : MonoBehaviour
 	internal static void SaveGameSettings()
 	{
 		PlayerPrefs.SetInt("Best Score", bestScore);
-		PlayerPrefs.GetInt("Boost Power", boostPowerCount);
-		PlayerPrefs.GetInt("Megnet Power", MegnetPowerCount); 
+		PlayerPrefs.SetInt("Boost Power", boostPowerCount);
+		PlayerPrefs.SetInt("Megnet Power", MegnetPowerCount); 
 	}
 	/// <summary>
 	/// Revives the player after Save Me and starts the blink effect for the respawn.

@@ -29,6 +29,10 @@ public class GameManager : MonoBehaviour {
 	public int numberOfUpperCoins = 30;
 	public float gapBetweenCoins = 4f;
 
+	//track
+	public float blockLength = 60f;
+	float nextBlockZ;
+
 	void Awake () {
 		instance = this;
 	}
@@ -36,5 +40,19 @@ public class GameManager : MonoBehaviour {
 	void Start () {
 		Game.LoadGameSettings ();
 		Game.gameState = Game.GameState.Playing;
+	}
+
+	/// <summary>
+	/// Keeps three block lengths of track generated ahead of the player. Each block after the first
+	/// asks for a pickup 10 units into it.
+	/// </summary>
+	void Update () {
+		while (nextBlockZ < PlayerScript.instance.transform.position.z + blockLength * 3) {
+			BlockManager.instance.GenerateBlock (new Vector3 (0f, 0f, nextBlockZ));
+			if (nextBlockZ > 0f) {
+				PowerUpGenerator.instance.GenerateRandomPower (new Vector3 (0f, 1f, nextBlockZ + 10f));
+			}
+			nextBlockZ += blockLength;
+		}
 	}
 }

@@ -39,4 +39,14 @@ public class GameOverPopupScript : MonoBehaviour {
         SoundFxManager.instance.buttonTapSound.Play();
         Application.LoadLevel (0);
     }
+
+    //click callbacks
+    public void SaveMeButtonClicked () {
+        // A key is spent to revive the player; with no key nothing happens.
+        if (PlayerPrefs.GetInt("KeysCount") > 0) {
+            PlayerPrefs.SetInt("KeysCount", PlayerPrefs.GetInt("KeysCount") - 1);
+            gameObject.SetActive(false);
+            Game.SaveGame();
+        }
+    }
 }

@@ -339,13 +339,13 @@ public class MissionPanel : MonoBehaviour
             {
                 Mission.instance.MissionsCount[missionIndex].TasksCount[taskIndex].taskCompleted = true;
             }
-            if (isSwipeRightIncluded)
+            if (isSwipeRightIncluded && PlayerPrefs.GetInt("SwipeRightCollectedMission" + missionIndex + "Task" + taskIndex) == PlayerPrefs.GetInt("SwipeRightMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("SwipeRightMission" + missionIndex + "Task" + taskIndex) != 0)
             {
-
+                Mission.instance.MissionsCount[missionIndex].TasksCount[taskIndex].taskCompleted = true;
             }
-            if (isSwipeLeftIncluded)
+            if (isSwipeLeftIncluded && PlayerPrefs.GetInt("SwipeLeftCollectedMission" + missionIndex + "Task" + taskIndex) == PlayerPrefs.GetInt("SwipeLeftMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("SwipeLeftMission" + missionIndex + "Task" + taskIndex) != 0)
             {
-
+                Mission.instance.MissionsCount[missionIndex].TasksCount[taskIndex].taskCompleted = true;
             }
         }
     }
@@ -462,6 +462,26 @@ public class MissionPanel : MonoBehaviour
             if (!Mission.instance.MissionsCount[missionIndex].TasksCount[i].taskCompleted)
             {
                 PlayerPrefs.SetInt("SlidesCollectedMission" + missionIndex + "Task" + i, PlayerPrefs.GetInt("SlidesCollectedMission" + missionIndex + "Task" + i) + slidesCollected);
+            }
+        }
+    }
+    public void UpdateMissionSwipeRightCollected(int swipeRightCollected)
+    {
+        for (int i = 0; i < numberofTasks; i++)
+        {
+            if (!Mission.instance.MissionsCount[missionIndex].TasksCount[i].taskCompleted)
+            {
+                PlayerPrefs.SetInt("SwipeRightCollectedMission" + missionIndex + "Task" + i, PlayerPrefs.GetInt("SwipeRightCollectedMission" + missionIndex + "Task" + i) + swipeRightCollected);
+            }
+        }
+    }
+    public void UpdateMissionSwipeLeftCollected(int swipeLeftCollected)
+    {
+        for (int i = 0; i < numberofTasks; i++)
+        {
+            if (!Mission.instance.MissionsCount[missionIndex].TasksCount[i].taskCompleted)
+            {
+                PlayerPrefs.SetInt("SwipeLeftCollectedMission" + missionIndex + "Task" + i, PlayerPrefs.GetInt("SwipeLeftCollectedMission" + missionIndex + "Task" + i) + swipeLeftCollected);
             }
         }
     }

@@ -12,6 +12,9 @@ public class PlayerScript : MonoBehaviour {
 	public GameObject magnetObject;
     public GameObject jetPackObject;
     public GameObject Shield;
+    public GameObject gameOverPopup;
+    public float magnetRange = 15f;
+    public float magnetPullSpeed = 60f;
     
     internal int currentLane = 1;
     internal float speedBoostDueToJetPack = 1f;
@@ -114,8 +117,65 @@ public class PlayerScript : MonoBehaviour {
 			PlayerPowerManager.instance.isJetPackJustTurnedOff = false;
 			gravity = GameManager.instance.gravity;
 		}
+		if (PlayerPowerManager.instance.isMagnetEnabled) {
+			foreach (GameObject coin in GameObject.FindGameObjectsWithTag ("Coin")) {
+				if (Vector3.Distance (coin.transform.position, myTransform.position) < magnetRange) {
+					coin.transform.position = Vector3.MoveTowards (coin.transform.position, myTransform.position, magnetPullSpeed * Time.deltaTime);
+				}
+			}
+		}
 
     }
+
+	void OnTriggerEnter(Collider other)
+	{
+		switch (other.tag) {
+		case "Coin":
+			// A pooled coin goes back to its pool by being deactivated.
+			other.gameObject.SetActive (false);
+			int coins = PlayerPowerManager.instance.isCoinDoublerActive ? 2 : 1;
+			Game.totalCoin += coins;
+			GamePlayGUI.instance.AddCoins (coins);
+			if (MissionPanel.instance.isCoinsIncluded) {
+				MissionPanel.instance.UpdateMissionCoinsCollected (coins);
+			}
+			break;
+		case "Magnet":
+			Destroy (other.gameObject);
+			PlayerPowerManager.instance.EnableMagnet ();
+			break;
+		case "Jetpack":
+			Destroy (other.gameObject);
+			PlayerPowerManager.instance.EnableJetPack ();
+			break;
+		case "Shield":
+			Destroy (other.gameObject);
+			PlayerPowerManager.instance.EnableShield ();
+			break;
+		case "CoinDoubler":
+			Destroy (other.gameObject);
+			PlayerPowerManager.instance.EnableCoinDoubler ();
+			break;
+		case "ScoreDoubler":
+			Destroy (other.gameObject);
+			PlayerPowerManager.instance.Enable2xMultiplier ();
+			break;
+		case "Obstacle":
+			// The shield takes the hit, and a blinking player passes through.
+			if (Shield.activeSelf) {
+				PlayerPowerManager.instance.DisableSheild ();
+			} else if (!isBlinking) {
+				GameManager.instance.isDead = true;
+				Game.gameState = Game.GameState.GameOver;
+				if (GamePlayGUI.instance.score > Game.bestScore) {
+					Game.bestScore = GamePlayGUI.instance.score;
+					Game.SaveGameSettings ();
+				}
+				gameOverPopup.SetActive (true);
+			}
+			break;
+		}
+	}
     
 
     internal void UpSwiped()

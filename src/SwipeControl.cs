@@ -206,8 +206,14 @@ public class SwipeControl: MonoBehaviour {
 			}
 			PlayerScript.instance.UpSwiped ();
 		} else if (swipedDirection == SwipeDirection.Right) {
+			if (MissionPanel.instance.isSwipeRightIncluded) {
+				MissionPanel.instance.UpdateMissionSwipeRightCollected (1);
+			}
 			PlayerScript.instance.RightSwiped ();
 		} else if (swipedDirection == SwipeDirection.Left) {
+			if (MissionPanel.instance.isSwipeLeftIncluded) {
+				MissionPanel.instance.UpdateMissionSwipeLeftCollected (1);
+			}
 			PlayerScript.instance.LeftSwiped ();
 		} else if (swipedDirection == SwipeDirection.Down) {
 			if (MissionPanel.instance.isSlidesIncluded) {

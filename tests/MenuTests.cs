@@ -91,6 +91,7 @@ public class MenuTests
     public void PlayLoadsGamePlay()
     {
         Session.ToGamePlay();
+        Session.Run("wait 0.1");
         Assert.Equal(Game.GameState.Playing, Game.gameState);
     }
 

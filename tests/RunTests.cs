@@ -12,7 +12,7 @@ public class RunTests
     [Fact]
     public void SwipesChangeLaneJumpAndRoll()
     {
-        Session.ToGamePlay();
+        Session.ToGamePlay(Session.FirstBlock);
         float z = Session.Player.z;
         Session.Run("wait 0.5");
         Assert.True(Session.Player.z > z + 5);
@@ -62,11 +62,109 @@ public class RunTests
         Assert.Equal(1f, Time.timeScale);
     }
 
+    // E7
+    [Fact]
+    public void BlocksKeepComingAheadOfThePlayer()
+    {
+        Session.ToGamePlay();
+        Session.Run("wait 3");
+        Transform track = GameObject.Find("All Blocks").transform;
+        Assert.Equal("FirstBlock(Clone)", track.GetChild(0).gameObject.name);
+        Assert.Equal(60f, track.GetChild(1).position.z);
+        Assert.True(track.GetChild(track.childCount - 1).position.z > Session.Player.z + 100);
+
+        Session.ToGamePlay(Session.ObstacleBlock, Session.FirstBlock);
+        Session.Run("wait 0.1");
+        track = GameObject.Find("All Blocks").transform;
+        Assert.Equal("Block1(Clone)", track.GetChild(0).gameObject.name);
+        Assert.Equal("FirstBlock(Clone)", track.GetChild(1).gameObject.name);
+        Assert.Equal("Block1(Clone)", track.GetChild(2).gameObject.name);
+    }
+
+    // E9
+    [Fact]
+    public void CoinsFillTheBarAndTheScoreGrowsWithDistanceAndMultiplier()
+    {
+        Session.ToGamePlay(Session.FirstBlock);
+        PlayerPrefs.SetInt("CurrentScoreMultiplier", 2);
+        GamePlayGUI.instance.coinsForFullBar = 5;
+        int coins = Game.totalCoin;
+        Session.Run("wait 2");
+        Assert.Equal(coins + 5, Game.totalCoin);
+        Assert.Equal(1f, GamePlayGUI.instance.coinFillBar.fillAmount);
+        Assert.True(GamePlayGUI.instance.imageBlink);
+        Assert.InRange(int.Parse(GamePlayGUI.instance.scoreText.text), 2 * Session.Player.z - 1, 2 * Session.Player.z + 1);
+    }
+
+    // E10
+    [Fact]
+    public void MissionsCountTasksAndRaiseTheMultiplier()
+    {
+        Session.ToGamePlay(Session.FirstBlock);
+        Session.Run("wait 0.3", "swipe up", "wait 0.8", "swipe up", "wait 0.8");
+        Assert.Equal("Task Completed", GamePlayGUI.instance.missionStatusText.text);
+        Session.Run("swipe down", "wait 0.5", "swipe right", "wait 0.3");
+        Assert.Equal("Mission Completed", GamePlayGUI.instance.missionStatusText.text);
+        Assert.Equal(2, PlayerPrefs.GetInt("CurrentScoreMultiplier"));
+        Assert.Equal(2, GamePlayGUI.instance.currentScoreMultiplier);
+        Assert.True(MissionPanel.instance.isCoinsIncluded);
+
+        int coins = Game.totalCoin;
+        Session.Run("swipe left", "wait 0.3");
+        Assert.True(Mission.instance.MissionsCount[1].TasksCount[1].taskCompleted);
+        Session.Run("wait 3");
+        Assert.True(Game.totalCoin > coins);
+        Assert.Equal(Game.totalCoin - coins, PlayerPrefs.GetInt("CoinsCollectedMission1Task0"));
+    }
+
+    // E12
+    [Fact]
+    public void ObstacleEndsTheRunAndSaveMeRevivesOnlyWithAKey()
+    {
+        Session.ToGamePlay(Session.ObstacleBlock);
+        Session.Run("wait 3");
+        Assert.Equal(Game.GameState.GameOver, Game.gameState);
+        Assert.Equal(GamePlayGUI.instance.scoreText.text, GameObject.Find("GameOverPopup").GetComponent<GameOverPopupScript>().scoreText.text);
+
+        Session.Run("click GameOverPopup SaveMeButtonClicked", "wait 0.5");
+        Assert.False(Session.Active("GameOverPopup"));
+        Assert.True(PlayerScript.instance.isBlinking);
+        Assert.Equal(0, PlayerPrefs.GetInt("KeysCount"));
+        Session.Run("wait 3", "click GameOverPopup SaveMeButtonClicked");
+        Assert.True(Session.Active("GameOverPopup"));
+        Assert.Equal(Game.GameState.GameOver, Game.gameState);
+
+        Session.Run("click GameOverPopup RestartButtonClicked");
+        BlockManager.instance.testBlocks = new[] { BlockManager.instance.blockPrefabs[0] };
+        Session.Run("wait 0.1");
+        Assert.Equal(Game.GameState.Playing, Game.gameState);
+        Assert.True(Session.Player.z < 5);
+        Session.Run("wait 3", "click GameOverPopup mainmenubuttonclicked");
+        Assert.Equal("Main Menu", Session.Scene);
+    }
+
+    // E14
+    [Fact]
+    public void BestScoreIsKeptFromRunToRunAndStartToStart()
+    {
+        Session.ToGamePlay(Session.ObstacleBlock);
+        Session.Run("wait 3");
+        int best = GamePlayGUI.instance.score;
+        Assert.True(best > 0);
+        Assert.Equal(best, PlayerPrefs.GetInt("Best Score"));
+
+        Game.bestScore = 0;
+        Program.Start();
+        Session.Run("wait 4.5", "click MainMenuScreen PlayButtonClicked", "wait 0.1");
+        Assert.Equal(best, Game.bestScore);
+    }
+
     // E16
     [Fact]
     public void TrackCurveIsHandedToTheShader()
     {
         Session.ToGamePlay();
+        Session.Run("wait 0.1");
         Assert.Equal(GameManager.instance.platformCurveAmount, GameObject.Find("Track").GetComponent<Renderer>().sharedMaterial.GetVector("_QOffset"));
     }
 }
