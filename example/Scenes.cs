@@ -55,6 +55,16 @@ public static class Scenes
         return block;
     }
 
+    // A 3D button: a click invokes the method of the script.
+    static GameObject Button(string name, GameObject parent, MonoBehaviour script, string method, AudioSource sound)
+    {
+        var button = Add<MyButtonScript>(name, parent);
+        button.scriptToCall = script;
+        button.methodToInvoke = method;
+        button.soundOnClick = sound;
+        return button.gameObject;
+    }
+
     static GameObject[] Characters(GameObject parent)
     {
         return new[] { Obj("Character0", parent, false), Obj("Character1", parent, false), Obj("Character2", parent, false) };
@@ -136,7 +146,7 @@ public static class Scenes
         var sounds = Add<SoundFxManager>("SoundFxManager");
         sounds.buttonTapSound = Add<AudioSource>("ButtonTapSound", sounds.gameObject);
         sounds.jumpSound = Add<AudioSource>("JumpSound", sounds.gameObject);
-        Add<GameManager>("GameManager");
+        var manager = Add<GameManager>("GameManager");
         var blocks = Add<BlockManager>("BlockManager");
         blocks.firstBlock = Block("FirstBlock", prefabs, 1, 2, 50);
         blocks.blockPrefabs = new[] { Block("Block1", prefabs, 0, 1, 45), Block("Block2", prefabs, 1, 0, 30), Block("Block3", prefabs, 2, 0, 40) };
@@ -168,6 +178,13 @@ public static class Scenes
         gui.image2x.enabled = false;
         gui.coinFillBar = Add<Image>("CoinBar", gui.gameObject);
         gui.coinFillBar.fillAmount = 0;
+
+        var pauseScreen = Add<PauseScreenScript>("PauseScreen", prefabs);
+        foreach (string button in new[] { "Resume", "Restart", "MainMenu" })
+            Button(button, pauseScreen.gameObject, pauseScreen, button + "ButtonClicked", sounds.buttonTapSound);
+        gui.pauseScreen = pauseScreen.gameObject;
+        GameObject pauseButton = Button("PauseButton", null, gui, "PauseButtonClicked", sounds.buttonTapSound);
+        manager.playingObjects = new[] { player.gameObject, gui.gameObject, pauseButton };
 
         MissionPanel(prefabs, null);
         var popup = Add<GameOverPopupScript>("GameOverPopup", null, false);

@@ -33,6 +33,9 @@ public class GameManager : MonoBehaviour {
 	public float blockLength = 60f;
 	float nextBlockZ;
 
+	//the player and the HUD, hidden while the pause screen is up
+	public GameObject[] playingObjects;
+
 	void Awake () {
 		instance = this;
 	}
@@ -53,6 +56,18 @@ public class GameManager : MonoBehaviour {
 				PowerUpGenerator.instance.GenerateRandomPower (new Vector3 (0f, 1f, nextBlockZ + 10f));
 			}
 			nextBlockZ += blockLength;
+		}
+	}
+
+	internal void HideAllPlayingObjects () {
+		foreach (GameObject playingObject in playingObjects) {
+			playingObject.SetActive (false);
+		}
+	}
+
+	void ShowAllPlayingObjects () {
+		foreach (GameObject playingObject in playingObjects) {
+			playingObject.SetActive (true);
 		}
 	}
 }

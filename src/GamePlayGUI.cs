@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public class GamePlayGUI : MonoBehaviour {
@@ -11,6 +12,7 @@ public class GamePlayGUI : MonoBehaviour {
 	public Image coinFillBar;
 	// Coins that fill the bar.
 	public int coinsForFullBar = 20;
+	public GameObject pauseScreen;
 
 	internal int currentScoreMultiplier = 1;
 	// 1 when no 2x power is running.
@@ -67,5 +69,20 @@ public class GamePlayGUI : MonoBehaviour {
 
 	void HideMissionStatus () {
 		missionStatusText.text = string.Empty;
+	}
+
+	//click callbacks
+	public void PauseButtonClicked () {
+		Game.gameState = Game.GameState.Pause;
+		GameManager.instance.HideAllPlayingObjects ();
+		Instantiate (pauseScreen).GetComponent<PauseScreenScript> ().BringItForward ();
+	}
+
+	void RestartButtonClicked () {
+		SceneManager.LoadScene ("Game Play");
+	}
+
+	void MainMenuButtonClicked () {
+		SceneManager.LoadScene ("Main Menu");
 	}
 }

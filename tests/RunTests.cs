@@ -159,6 +159,36 @@ public class RunTests
         Assert.Equal(best, Game.bestScore);
     }
 
+    // E13
+    [Fact]
+    public void PauseScreenComesInResumesRestartsAndLeaves()
+    {
+        Session.ToGamePlay(Session.FirstBlock);
+        Session.Run("wait 0.5", "touch PauseButton", "wait 1.2");
+        Assert.Equal(Game.GameState.Pause, Game.gameState);
+        Assert.False(Session.Active("Player"));
+        Assert.Equal(new Vector3(-20, 20, 2), GameObject.Find("PauseScreen(Clone)").transform.position);
+        float z = Session.Player.z;
+        Session.Run("wait 0.5");
+        Assert.Equal(z, Session.Player.z);
+
+        Session.Run("touch Resume", "wait 0.3");
+        Assert.Equal(Game.GameState.Playing, Game.gameState);
+        Assert.False(Session.Active("Player"));
+        Session.Run("wait 0.4");
+        Assert.True(Session.Active("Player"));
+        Assert.True(Session.Active("GamePlayGUI"));
+        Session.Run("wait 0.5");
+        Assert.False(Session.Active("PauseScreen(Clone)"));
+        Assert.True(Session.Player.z > z);
+
+        Session.Run("touch PauseButton", "wait 1", "touch Restart", "wait 0.3");
+        Assert.Equal(Game.GameState.Playing, Game.gameState);
+        Assert.True(Session.Player.z < 5);
+        Session.Run("touch PauseButton", "wait 1", "touch MainMenu", "wait 1.3");
+        Assert.Equal("Main Menu", Session.Scene);
+    }
+
     // E16
     [Fact]
     public void TrackCurveIsHandedToTheShader()
