@@ -74,8 +74,8 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying = true;
-        public void Stop() { isPlaying = false; }
+        // Nothing is drawn, so there is nothing to stop.
+        public void Stop() { }
     }
 
     public class Material
