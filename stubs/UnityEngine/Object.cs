@@ -33,7 +33,7 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             GameObject copy = original.Clone(map);
             copy.name = original.name + "(Clone)";
-            copy.transform.parent = null;
+            copy.transform.Adopt(null);
             foreach (Object o in map.Values)
                 if (o is Component c) c.Remap(map);
             if (position.HasValue) copy.transform.position = position.Value;
