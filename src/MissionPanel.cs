@@ -302,48 +302,48 @@ public class MissionPanel : MonoBehaviour
 
         // The flags are per mission, not per task, so every task index is checked against every
         // included type. A task of another type has no such target key and reads 0, which the != 0
-        // test excludes. Completion needs the collected count to equal the target exactly.
+        // test excludes. A count that steps past its target (coins under the doubler) also completes it.
         for (int taskIndex = 0; taskIndex < numberofTasks; taskIndex++)
         {
-            if (isCoinsIncluded && PlayerPrefs.GetInt("CoinsCollectedMission" + missionIndex + "Task" + taskIndex) == PlayerPrefs.GetInt("CoinsMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("CoinsMission" + missionIndex + "Task" + taskIndex) != 0)
+            if (isCoinsIncluded && PlayerPrefs.GetInt("CoinsCollectedMission" + missionIndex + "Task" + taskIndex) >= PlayerPrefs.GetInt("CoinsMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("CoinsMission" + missionIndex + "Task" + taskIndex) != 0)
             {
                 Mission.instance.MissionsCount[missionIndex].TasksCount[taskIndex].taskCompleted = true;
             }
             // The collected key is spelled "MagnetCollected…" and the target key
             // "MagnetsMission…". These must stay in line with UpdateMissionMagnetsCollected.
-            if (isMagnetIncluded && PlayerPrefs.GetInt("MagnetCollectedMission" + missionIndex + "Task" + taskIndex) == PlayerPrefs.GetInt("MagnetsMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("MagnetsMission" + missionIndex + "Task" + taskIndex) != 0)
+            if (isMagnetIncluded && PlayerPrefs.GetInt("MagnetCollectedMission" + missionIndex + "Task" + taskIndex) >= PlayerPrefs.GetInt("MagnetsMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("MagnetsMission" + missionIndex + "Task" + taskIndex) != 0)
             {
                 Mission.instance.MissionsCount[missionIndex].TasksCount[taskIndex].taskCompleted = true;
             }
-            if (isJetpacksIncluded && PlayerPrefs.GetInt("JetpacksCollectedMission" + missionIndex + "Task" + taskIndex) == PlayerPrefs.GetInt("JetpacksMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("JetpacksMission" + missionIndex + "Task" + taskIndex) != 0)
+            if (isJetpacksIncluded && PlayerPrefs.GetInt("JetpacksCollectedMission" + missionIndex + "Task" + taskIndex) >= PlayerPrefs.GetInt("JetpacksMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("JetpacksMission" + missionIndex + "Task" + taskIndex) != 0)
             {
                 Mission.instance.MissionsCount[missionIndex].TasksCount[taskIndex].taskCompleted = true;
             }
-            if (isShieldsIncluded && PlayerPrefs.GetInt("ShieldsCollectedMission" + missionIndex + "Task" + taskIndex) == PlayerPrefs.GetInt("ShieldsMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("ShieldsMission" + missionIndex + "Task" + taskIndex) != 0)
+            if (isShieldsIncluded && PlayerPrefs.GetInt("ShieldsCollectedMission" + missionIndex + "Task" + taskIndex) >= PlayerPrefs.GetInt("ShieldsMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("ShieldsMission" + missionIndex + "Task" + taskIndex) != 0)
             {
                 Mission.instance.MissionsCount[missionIndex].TasksCount[taskIndex].taskCompleted = true;
             }
-            if (isCoinDoublerIncluded && PlayerPrefs.GetInt("CoinDoublersCollectedMission" + missionIndex + "Task" + taskIndex) == PlayerPrefs.GetInt("CoinDoublersMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("CoinDoublersMission" + missionIndex + "Task" + taskIndex) != 0)
+            if (isCoinDoublerIncluded && PlayerPrefs.GetInt("CoinDoublersCollectedMission" + missionIndex + "Task" + taskIndex) >= PlayerPrefs.GetInt("CoinDoublersMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("CoinDoublersMission" + missionIndex + "Task" + taskIndex) != 0)
             {
                 Mission.instance.MissionsCount[missionIndex].TasksCount[taskIndex].taskCompleted = true;
             }
-            if (isScoreDoublerIncluded && PlayerPrefs.GetInt("ScoreDoublersCollectedMission" + missionIndex + "Task" + taskIndex) == PlayerPrefs.GetInt("ScoreDoublersMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("ScoreDoublersMission" + missionIndex + "Task" + taskIndex) != 0)
+            if (isScoreDoublerIncluded && PlayerPrefs.GetInt("ScoreDoublersCollectedMission" + missionIndex + "Task" + taskIndex) >= PlayerPrefs.GetInt("ScoreDoublersMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("ScoreDoublersMission" + missionIndex + "Task" + taskIndex) != 0)
             {
                 Mission.instance.MissionsCount[missionIndex].TasksCount[taskIndex].taskCompleted = true;
             }
-            if (isJumpsIncluded && PlayerPrefs.GetInt("JumpsCollectedMission" + missionIndex + "Task" + taskIndex) == PlayerPrefs.GetInt("JumpsMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("JumpsMission" + missionIndex + "Task" + taskIndex) != 0)
+            if (isJumpsIncluded && PlayerPrefs.GetInt("JumpsCollectedMission" + missionIndex + "Task" + taskIndex) >= PlayerPrefs.GetInt("JumpsMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("JumpsMission" + missionIndex + "Task" + taskIndex) != 0)
             {
                 Mission.instance.MissionsCount[missionIndex].TasksCount[taskIndex].taskCompleted = true;
             }
-            if (isSlidesIncluded && PlayerPrefs.GetInt("SlidesCollectedMission" + missionIndex + "Task" + taskIndex) == PlayerPrefs.GetInt("SlidesMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("SlidesMission" + missionIndex + "Task" + taskIndex) != 0)
+            if (isSlidesIncluded && PlayerPrefs.GetInt("SlidesCollectedMission" + missionIndex + "Task" + taskIndex) >= PlayerPrefs.GetInt("SlidesMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("SlidesMission" + missionIndex + "Task" + taskIndex) != 0)
             {
                 Mission.instance.MissionsCount[missionIndex].TasksCount[taskIndex].taskCompleted = true;
             }
-            if (isSwipeRightIncluded && PlayerPrefs.GetInt("SwipeRightCollectedMission" + missionIndex + "Task" + taskIndex) == PlayerPrefs.GetInt("SwipeRightMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("SwipeRightMission" + missionIndex + "Task" + taskIndex) != 0)
+            if (isSwipeRightIncluded && PlayerPrefs.GetInt("SwipeRightCollectedMission" + missionIndex + "Task" + taskIndex) >= PlayerPrefs.GetInt("SwipeRightMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("SwipeRightMission" + missionIndex + "Task" + taskIndex) != 0)
             {
                 Mission.instance.MissionsCount[missionIndex].TasksCount[taskIndex].taskCompleted = true;
             }
-            if (isSwipeLeftIncluded && PlayerPrefs.GetInt("SwipeLeftCollectedMission" + missionIndex + "Task" + taskIndex) == PlayerPrefs.GetInt("SwipeLeftMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("SwipeLeftMission" + missionIndex + "Task" + taskIndex) != 0)
+            if (isSwipeLeftIncluded && PlayerPrefs.GetInt("SwipeLeftCollectedMission" + missionIndex + "Task" + taskIndex) >= PlayerPrefs.GetInt("SwipeLeftMission" + missionIndex + "Task" + taskIndex) && PlayerPrefs.GetInt("SwipeLeftMission" + missionIndex + "Task" + taskIndex) != 0)
             {
                 Mission.instance.MissionsCount[missionIndex].TasksCount[taskIndex].taskCompleted = true;
             }

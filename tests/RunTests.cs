@@ -110,11 +110,16 @@ public class RunTests
         Assert.True(MissionPanel.instance.isCoinsIncluded);
 
         int coins = Game.totalCoin;
-        Session.Run("swipe left", "wait 0.3");
+        Session.Run("swipe left", "wait 0.4");
         Assert.True(Mission.instance.MissionsCount[1].TasksCount[1].taskCompleted);
-        Session.Run("wait 3");
-        Assert.True(Game.totalCoin > coins);
         Assert.Equal(Game.totalCoin - coins, PlayerPrefs.GetInt("CoinsCollectedMission1Task0"));
+
+        // From one coin, the coin doubler counts 3, 5 ... 11, past the target of 10.
+        Assert.Equal(1, PlayerPrefs.GetInt("CoinsCollectedMission1Task0"));
+        PlayerPowerManager.instance.EnableCoinDoubler();
+        Session.Run("wait 3");
+        Assert.True(Mission.instance.MissionsCount[1].TasksCount[0].taskCompleted);
+        Assert.Equal(11, PlayerPrefs.GetInt("CoinsCollectedMission1Task0"));
     }
 
     // E12
