@@ -130,12 +130,18 @@ public class MissionPanel : MonoBehaviour
                 missionText.Clear();
                 taskStatus.Clear();
                 tasksInstantiated.Clear();
+                taskCompletedCount = 0;
                 missionIndex = i;
                 numberofTasks = Mission.instance.MissionsCount[i].TasksCount.Count;
                 for (int j = 0; j < numberofTasks; j++)
                 {
                     missionText.Add(Mission.instance.MissionsCount[i].TasksCount[j].MissionStatement);
                     taskStatus.Add(Mission.instance.MissionsCount[i].TasksCount[j].taskCompleted);
+                    // Tasks finished under an earlier panel (an earlier run) count towards the mission.
+                    if (taskStatus[j])
+                    {
+                        taskCompletedCount++;
+                    }
                     // The string form of the task type must match a case label in
                     // AssignPowerUpInitialCount, or no target is stored for it.
                     string t = Mission.instance.MissionsCount[i].TasksCount[j].Task.ToString();

@@ -122,6 +122,17 @@ public class RunTests
         Assert.Equal(11, PlayerPrefs.GetInt("CoinsCollectedMission1Task0"));
     }
 
+    // E10: tasks finished in an earlier run count towards the mission.
+    [Fact]
+    public void MissionFinishedOverTwoRunsCompletes()
+    {
+        Session.ToGamePlay(Session.FirstBlock);
+        Session.Run("wait 0.3", "swipe right", "wait 3", "click GameOverPopup RestartButtonClicked");
+        Session.Run("wait 0.3", "swipe up", "wait 0.8", "swipe up", "wait 0.8", "swipe down", "wait 0.5");
+        Assert.Equal("Mission Completed", GamePlayGUI.instance.missionStatusText.text);
+        Assert.Equal(2, PlayerPrefs.GetInt("CurrentScoreMultiplier"));
+    }
+
     // E12
     [Fact]
     public void ObstacleEndsTheRunAndSaveMeRevivesOnlyWithAKey()
