@@ -73,6 +73,7 @@ public class MissionPanel : MonoBehaviour
         {
             Destroy(task);
         }
+        Content.sizeDelta -= new Vector2(0f, tasks.Length * 100f);
         PausePanel.SetActive(false);
         MissionsPanel.SetActive(false);
         if (SceneManager.GetActiveScene().name == "Game Play")
@@ -225,7 +226,7 @@ public class MissionPanel : MonoBehaviour
                 GameObject newTask = Instantiate(MissionToInstantiate);
                 newTask.transform.SetParent(Content.gameObject.transform);
                 // Rows are spaced 100 apart downward from y = -70, so task 2 sits at y = -270.
-                // Content grows by the same 100 per row.
+                // Content grows by the same 100 per row, and CancelButtonClicked takes it back.
                 newTask.transform.localPosition = new Vector3(285, -70 - (i * 100), 0f);
                 newTask.GetComponentInChildren<Toggle>().isOn = taskStatus[i];
                 newTask.transform.GetChild(0).transform.GetComponent<Text>().text = missionText[i];
