@@ -164,15 +164,20 @@ public class RunTests
     public void BestScoreIsKeptFromRunToRunAndStartToStart()
     {
         Session.ToGamePlay(Session.ObstacleBlock);
+        Session.Run("wait 0.1");
+        Game.boostPowerCount = 2;
+        Game.MegnetPowerCount = 3;
         Session.Run("wait 3");
         int best = GamePlayGUI.instance.score;
         Assert.True(best > 0);
         Assert.Equal(best, PlayerPrefs.GetInt("Best Score"));
 
-        Game.bestScore = 0;
+        Game.bestScore = Game.boostPowerCount = Game.MegnetPowerCount = 0;
         Program.Start();
         Session.Run("wait 4.5", "click MainMenuScreen PlayButtonClicked", "wait 0.1");
         Assert.Equal(best, Game.bestScore);
+        Assert.Equal(2, Game.boostPowerCount);
+        Assert.Equal(3, Game.MegnetPowerCount);
     }
 
     // E13
