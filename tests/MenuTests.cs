@@ -4,7 +4,6 @@ using Xunit;
 
 public class MenuTests
 {
-    // E1
     [Fact]
     public void SplashFadesInFillsTheBarAndFadesIntoTheMainMenu()
     {
@@ -18,7 +17,6 @@ public class MenuTests
         Assert.Equal("Main Menu", Session.Scene);
     }
 
-    // E2
     [Fact]
     public void MainMenuGrantsOneKeyOnTheFirstStartOnly()
     {
@@ -33,7 +31,7 @@ public class MenuTests
         Assert.Equal(1, PlayerPrefs.GetInt("KeysCount"));
     }
 
-    // E2: an award is ticked once the best score reaches it.
+    // An award is ticked once the best score reaches it.
     [Fact]
     public void AwardsAreTickedUpToTheBestScore()
     {
@@ -45,7 +43,6 @@ public class MenuTests
         Assert.False(rows.GetChild(2).GetChild(1).GetComponent<Toggle>().isOn);
     }
 
-    // E3
     [Fact]
     public void CharacterViewerSelectsAndKeepsACharacter()
     {
@@ -69,7 +66,6 @@ public class MenuTests
         Assert.False(CharacterSelection.instance.MainMenuCharacters[0].activeSelf);
     }
 
-    // E4
     [Fact]
     public void MissionsPanelListsTheCurrentTasksUntilCancel()
     {
@@ -86,7 +82,6 @@ public class MenuTests
         Assert.True(Session.Active("Characters"));
     }
 
-    // E5
     [Fact]
     public void PlayLoadsGamePlay()
     {
@@ -95,7 +90,6 @@ public class MenuTests
         Assert.Equal(Game.GameState.Playing, Game.gameState);
     }
 
-    // E15
     [Fact]
     public void EscapeAndTheSplashQuitEndTheProgram()
     {
@@ -108,7 +102,6 @@ public class MenuTests
         Assert.True(Host.QuitCalled);
     }
 
-    // E18
     [Fact]
     public void PersistentObjectOutlivesSceneLoadsAndEditorOnlyGoes()
     {

@@ -11,7 +11,7 @@ public class PowerTests
         return new[] { "Magnet", "Jetpack", "Shield", "CoinDoubler", "ScoreDoubler" }.SelectMany(GameObject.FindGameObjectsWithTag).ToArray();
     }
 
-    // E8: one pickup at a time; running into it gives its power until powerDuration has passed.
+    // One pickup at a time; running into it gives its power until powerDuration has passed.
     [Fact]
     public void PickupGivesItsPowerForPowerDuration()
     {

@@ -8,7 +8,6 @@ public class RunTests
         return PlayerScript.instance.playerFBX.GetComponent<Animation>().IsPlaying(clip);
     }
 
-    // E6
     [Fact]
     public void SwipesChangeLaneJumpAndRoll()
     {
@@ -34,7 +33,6 @@ public class RunTests
         Assert.True(Playing("Roll"));
     }
 
-    // E11
     [Fact]
     public void PauseFreezesTimeAndCancelCountsDownBeforePlayGoesOn()
     {
@@ -62,7 +60,6 @@ public class RunTests
         Assert.Equal(1f, Time.timeScale);
     }
 
-    // E7
     [Fact]
     public void BlocksKeepComingAheadOfThePlayer()
     {
@@ -81,7 +78,6 @@ public class RunTests
         Assert.Equal("Block1(Clone)", track.GetChild(2).gameObject.name);
     }
 
-    // E9
     [Fact]
     public void CoinsFillTheBarAndTheScoreGrowsWithDistanceAndMultiplier()
     {
@@ -96,7 +92,6 @@ public class RunTests
         Assert.InRange(int.Parse(GamePlayGUI.instance.scoreText.text), 2 * Session.Player.z - 1, 2 * Session.Player.z + 1);
     }
 
-    // E10
     [Fact]
     public void MissionsCountTasksAndRaiseTheMultiplier()
     {
@@ -122,7 +117,7 @@ public class RunTests
         Assert.Equal(11, PlayerPrefs.GetInt("CoinsCollectedMission1Task0"));
     }
 
-    // E10: tasks finished in an earlier run count towards the mission.
+    // Tasks finished in an earlier run count towards the mission.
     [Fact]
     public void MissionFinishedOverTwoRunsCompletes()
     {
@@ -133,7 +128,6 @@ public class RunTests
         Assert.Equal(2, PlayerPrefs.GetInt("CurrentScoreMultiplier"));
     }
 
-    // E12
     [Fact]
     public void ObstacleEndsTheRunAndSaveMeRevivesOnlyWithAKey()
     {
@@ -159,7 +153,6 @@ public class RunTests
         Assert.Equal("Main Menu", Session.Scene);
     }
 
-    // E14
     [Fact]
     public void BestScoreIsKeptFromRunToRunAndStartToStart()
     {
@@ -180,7 +173,6 @@ public class RunTests
         Assert.Equal(3, Game.MegnetPowerCount);
     }
 
-    // E13
     [Fact]
     public void PauseScreenComesInResumesRestartsAndLeaves()
     {
@@ -210,7 +202,6 @@ public class RunTests
         Assert.Equal("Main Menu", Session.Scene);
     }
 
-    // E16
     [Fact]
     public void TrackCurveIsHandedToTheShader()
     {

@@ -24,7 +24,7 @@ public class SavedValuesTests
 
 public class SmoothRandomTests
 {
-    // Job E17: the values vary over time, in small steps from one frame to the next.
+    // The values vary over time, in small steps from one frame to the next.
     [Fact]
     public void ValuesVarySmoothlyOverTime()
     {
