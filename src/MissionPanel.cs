@@ -162,49 +162,48 @@ public class MissionPanel : MonoBehaviour
     public void AssignPowerUpInitialCount(string powerup, int count, int playerPrefsMissionIndex, int playerPrefsTaskIndex)
     {
         // Stores the target under "<Type>Mission<i>Task<j>"; for example, type Coins, mission 1,
-        // task 2 gives "CoinsMission1Task2". The trailing string.Empty adds nothing. An
-        // unrecognised type sets no flag and stores nothing.
+        // task 2 gives "CoinsMission1Task2". An unrecognised type sets no flag and stores nothing.
         switch (powerup)
         {
             case "Coins":
                 isCoinsIncluded = true;
-                PlayerPrefs.SetInt("CoinsMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex + string.Empty, count);
+                PlayerPrefs.SetInt("CoinsMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex, count);
                 break;
             case "Magnets":
                 isMagnetIncluded = true;
-                PlayerPrefs.SetInt("MagnetsMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex + string.Empty, count);
+                PlayerPrefs.SetInt("MagnetsMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex, count);
                 break;
             case "Jetpacks":
                 isJetpacksIncluded = true;
-                PlayerPrefs.SetInt("JetpacksMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex + string.Empty, count);
+                PlayerPrefs.SetInt("JetpacksMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex, count);
                 break;
             case "Shields":
                 isShieldsIncluded = true;
-                PlayerPrefs.SetInt("ShieldsMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex + string.Empty, count);
+                PlayerPrefs.SetInt("ShieldsMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex, count);
                 break;
             case "CoinDoublers":
                 isCoinDoublerIncluded = true;
-                PlayerPrefs.SetInt("CoinDoublersMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex + string.Empty, count);
+                PlayerPrefs.SetInt("CoinDoublersMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex, count);
                 break;
             case "ScoreDoublers":
                 isScoreDoublerIncluded = true;
-                PlayerPrefs.SetInt("ScoreDoublersMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex + string.Empty, count);
+                PlayerPrefs.SetInt("ScoreDoublersMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex, count);
                 break;
             case "Jumps":
                 isJumpsIncluded = true;
-                PlayerPrefs.SetInt("JumpsMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex + string.Empty, count);
+                PlayerPrefs.SetInt("JumpsMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex, count);
                 break;
             case "Slides":
                 isSlidesIncluded = true;
-                PlayerPrefs.SetInt("SlidesMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex + string.Empty, count);
+                PlayerPrefs.SetInt("SlidesMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex, count);
                 break;
             case "SwipeRight":
                 isSwipeRightIncluded = true;
-                PlayerPrefs.SetInt("SwipeRightMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex + string.Empty, count);
+                PlayerPrefs.SetInt("SwipeRightMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex, count);
                 break;
             case "SwipeLeft":
                 isSwipeLeftIncluded = true;
-                PlayerPrefs.SetInt("SwipeLeftMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex + string.Empty, count);
+                PlayerPrefs.SetInt("SwipeLeftMission" + playerPrefsMissionIndex + "Task" + playerPrefsTaskIndex, count);
                 break;
             default:
 
