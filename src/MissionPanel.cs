@@ -145,9 +145,9 @@ public class MissionPanel : MonoBehaviour
                     }
                     // The string form of the task type must match a case label in
                     // AssignPowerUpInitialCount, or no target is stored for it.
-                    string t = Mission.instance.MissionsCount[i].TasksCount[j].Task.ToString();
+                    string taskType = Mission.instance.MissionsCount[i].TasksCount[j].Task.ToString();
                     int initialCount = Mission.instance.MissionsCount[i].TasksCount[j].toCollectCount;
-                    AssignPowerUpInitialCount(t, initialCount, i, j);
+                    AssignPowerUpInitialCount(taskType, initialCount, i, j);
                 }
 
                 // Only one mission is loaded at a time.
