@@ -2,7 +2,7 @@ using UnityEngine;
 	
 public class Game : MonoBehaviour
 {
-	public static Game.GameState gameState;
+	public static GameState gameState;
 	public static int bestScore;
 	public static int totalCoin;
 	public static int boostPowerCount;
@@ -21,7 +21,7 @@ public class Game : MonoBehaviour
 		// Clears every saved PlayerPrefs key, not only the ones this class uses.
 		PlayerPrefs.DeleteAll ();
 		bestScore = 0;
-		Game.SaveGameSettings();
+		SaveGameSettings();
 	}
 	internal static void LoadGameSettings()
 	{
@@ -44,7 +44,7 @@ public class Game : MonoBehaviour
 		MissionPanel.instance.GetCurrentMission ();
 		// Stops the release of the revive tap from being read as a swipe.
 		SwipeControl.instance.fromSaveMe = true;
-		gameState = Game.GameState.Playing;
+		gameState = GameState.Playing;
 		PlayerAnimationController.instance.PlayRunAnimation ();
 		PlayerScript.instance.BlinkPlayer ();
 
