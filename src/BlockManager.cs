@@ -32,7 +32,7 @@ public class BlockManager : MonoBehaviour {
     internal void GenerateBlock (Vector3 pos) {
         //the first block has its own prefab, so it is instantiated seperately
         if (testBlocks.Length > 0) {
-            tempBlock = (GameObject)Instantiate(testBlocks[count], pos, Quaternion.identity);
+            tempBlock = Instantiate(testBlocks[count], pos, Quaternion.identity);
             tempBlock.transform.parent = blockContainer.transform ;
             count++;
             // Wraps back to the first test block, so with 3 test blocks the order is 0, 1, 2, 0,
@@ -40,7 +40,7 @@ public class BlockManager : MonoBehaviour {
             count %= testBlocks.Length ;
         }
         else if (isFirstBlock) {
-            tempBlock = (GameObject)Instantiate(firstBlock, pos, Quaternion.identity);
+            tempBlock = Instantiate(firstBlock, pos, Quaternion.identity);
             tempBlock.transform.parent = blockContainer.transform ;
             isFirstBlock = false;
         }
@@ -50,7 +50,7 @@ public class BlockManager : MonoBehaviour {
         // minus 1.
         int randomIndex = Random.Range(0, blockPrefabs.Length);
 
-            tempBlock = (GameObject)Instantiate(blockPrefabs[randomIndex], pos, Quaternion.identity);
+            tempBlock = Instantiate(blockPrefabs[randomIndex], pos, Quaternion.identity);
             tempBlock.transform.parent = blockContainer.transform ;
         }
     }
