@@ -116,10 +116,6 @@ public class SwipeControl: MonoBehaviour {
 					case 4:
 						PlayerPowerManager.instance.Enable2xMultiplier ();
 						break;
-					default:
-						{
-						}
-						break;
 					}
 				}
 			}
